@@ -218,7 +218,7 @@ namespace AddLANPortTool
         #region"struct"
 
         //製品情報用構造体
-        [StructLayout(LayoutKind.Sequential, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+        [StructLayout(LayoutKind.Sequential, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
         public struct FTFPCPINFO
         {
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
@@ -341,9 +341,10 @@ namespace AddLANPortTool
                 if (!this.StartDLL())
                 {
                     this.WarningMessage(this.ErrorUI[4], this.Text, this.Culture);
-                    // Close() does not stop this method. The label and list setup below still runs
-                    // after a DLL failure.
+                    // Close() does not stop this method, so it returns before the panel setup and
+                    // the search.
                     this.Close();
+                    return;
                 }
 
                 this.Text = this.TitleUI[0];
@@ -1306,9 +1307,9 @@ namespace AddLANPortTool
                     {
                         seedDevList[i] = new FTFPCPINFO();
                         seedDevList[i] = (FTFPCPINFO)Marshal.PtrToStructure(setmpPtr, typeof(FTFPCPINFO));
-                        // Each entry is advanced by the marshalled size of FTFPCPINFO, which
-                        // depends on the Auto charset of its three 16-character fields.
-                        setmpPtr = (IntPtr)((int)setmpPtr + Marshal.SizeOf(seedDevList[i]));
+                        // Each entry is advanced by the marshalled size of FTFPCPINFO: three
+                        // 16-character Unicode fields.
+                        setmpPtr = IntPtr.Add(setmpPtr, Marshal.SizeOf(seedDevList[i]));
 
                     }
                     // メモリの解放

@@ -791,40 +791,39 @@ namespace AddLANPortTool
             PRINTER_INFO_2[] printerinfo2List = new PRINTER_INFO_2[cReturned];
 
             //構造体に格納
-            int offset = printerInfoBuffer.ToInt32();
+            long offset = printerInfoBuffer.ToInt64();
             for(int i=0;i<cReturned;i++)
             {
                 // The string pointers point back into printerInfoBuffer. Every string has to be
                 // copied out before the FreeHGlobal below, or it would read freed memory.
                 printerinfo2List[i].pServerName = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(new IntPtr(offset)));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pPrinterName = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(new IntPtr(offset)));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pShareName = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(new IntPtr(offset)));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pPortName = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(new IntPtr(offset)));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pDriverName = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(new IntPtr(offset)));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pComment = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(new IntPtr(offset)));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pLocation = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(new IntPtr(offset)));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pDevMode = Marshal.ReadIntPtr(new IntPtr(offset));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pSepFile = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(new IntPtr(offset)));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pPrintProcessor = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(new IntPtr(offset)));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pDatatype = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(new IntPtr(offset)));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pParameters = Marshal.PtrToStringAuto(Marshal.ReadIntPtr(new IntPtr(offset)));
-                offset += 4;
+                offset += IntPtr.Size;
                 printerinfo2List[i].pSecurityDescriptor = Marshal.ReadIntPtr(new IntPtr(offset));
-                offset += 4;
-                // Attributes is read through ReadIntPtr and cast to int. Under the 4-byte layout
-                // above this gives the same 32 bits as ReadInt32.
-                printerinfo2List[i].Attributes = (UInt32)(int)Marshal.ReadIntPtr(new IntPtr(offset));
+                offset += IntPtr.Size;
+                // Pointers take IntPtr.Size bytes each; Attributes and the numbers after it take 4.
+                printerinfo2List[i].Attributes = (UInt32)Marshal.ReadInt32(new IntPtr(offset));
                 offset += 4;
                 printerinfo2List[i].Priority = (UInt32)Marshal.ReadInt32(new IntPtr(offset));
                 offset += 4;

@@ -91,7 +91,8 @@ namespace AddLANPortTool
 			this.SM.StartPosition = FormStartPosition.Manual;
 			this.SM.Left = this.Left + (this.Width - SM.Width) / 2;
 			this.SM.Top = this.Top + (this.Height - SM.Height) / 2;
-			this.SM.Show(this);
+			// SearchMessage reads its texts from a Main, so it is shown with this form's Owner.
+			this.SM.Show(this.Owner);
 			// Disabling this form blocks a second search while the worker runs; it is re-enabled
 			// only in RunWorkerCompleted.
 			this.Enabled = false;

@@ -29,7 +29,7 @@ namespace AddLANPortTool.Tests
 		[Fact]
 		public void AGapEndsAGroup()
 		{
-			Ui.Run(() => Ui.WithData(text => text.Replace("<P1PortSetting4></P1PortSetting4>", ""), () =>
+			Ui.Run(() => Ui.WithData(text => text.Replace("<P1PortSetting4 />", ""), () =>
 			{
 				Assert.Equal(Ui.Texts.P1PortSetting.Take(4), new Setting().P1PortSetting);
 			}));

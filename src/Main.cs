@@ -375,7 +375,9 @@ namespace AddLANPortTool
 
                 if (CommandLine.Length == 1)
                 {
-                    P1_PRSearch_Btn.PerformClick();
+                    // Started once the window is up: under Mono a main window that is disabled
+                    // while it is first shown takes no clicks after it is enabled again.
+                    this.BeginInvoke(new MethodInvoker(P1_PRSearch_Btn.PerformClick));
                 }
                 else
                 {

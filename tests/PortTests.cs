@@ -10,6 +10,14 @@ namespace AddLANPortTool.Tests
 	{
 		const string Port = "port\tIP_192.0.2.10\t192.0.2.10\t0\t9100\tNone\n";
 
+		/// <summary>Opens the main window and makes the port for 192.0.2.10.</summary>
+		static Main Created()
+		{
+			Main main = Ui.Open();
+			Ui.Create(main, "192.0.2.10");
+			return main;
+		}
+
 		static bool OnSettings(Main main)
 		{
 			return Ui.Get<Panel>(main, "Panel1_PortSetting").Visible && !Ui.Get<Panel>(main, "Panel2_Success").Visible;
@@ -20,8 +28,7 @@ namespace AddLANPortTool.Tests
 		{
 			Ui.Run(() =>
 			{
-				Main main = Ui.Open();
-				Ui.Create(main, "192.0.2.10");
+				Main main = Created();
 				Assert.Equal(Ui.Spooler + Port, File.ReadAllText(Ui.Store));
 				Assert.True(Ui.Get<Panel>(main, "Panel2_Success").Visible);
 				Assert.Equal(Ui.Texts.P2Success[8] + "IP_192.0.2.10", Ui.Get<Label>(main, "P2_PortName_Label").Text);
@@ -62,8 +69,7 @@ namespace AddLANPortTool.Tests
 			Ui.Run(() =>
 			{
 				File.AppendAllText(Ui.Store, Port);
-				Main main = Ui.Open();
-				Ui.Create(main, "192.0.2.10");
+				Main main = Created();
 				Assert.Equal(new[] { Ui.Texts.Error[17] }, Ui.Messages);
 				Assert.True(OnSettings(main));
 			});
@@ -74,8 +80,7 @@ namespace AddLANPortTool.Tests
 		{
 			Ui.Run(() =>
 			{
-				Main main = Ui.Open();
-				Ui.Create(main, "192.0.2.10");
+				Main main = Created();
 				Ui.Pick(main, "P2_PRDriverName_ListV", 1);
 				Ui.Click(main, "P2_Change_Btn");
 				Assert.Equal(new[] { Ui.Texts.P2Success[7], Ui.Texts.P2Success[6] }, Ui.Messages);
@@ -89,8 +94,7 @@ namespace AddLANPortTool.Tests
 		{
 			Ui.Run(() =>
 			{
-				Main main = Ui.Open();
-				Ui.Create(main, "192.0.2.10");
+				Main main = Created();
 				Ui.Click(main, "P2_Change_Btn");
 				Assert.Equal(new[] { Ui.Texts.Error[23] }, Ui.Messages);
 			});
@@ -101,8 +105,7 @@ namespace AddLANPortTool.Tests
 		{
 			Ui.Run(() =>
 			{
-				Main main = Ui.Open();
-				Ui.Create(main, "192.0.2.10");
+				Main main = Created();
 				File.WriteAllText(Ui.Store, Ui.Spooler);
 				Ui.Pick(main, "P2_PRDriverName_ListV", 1);
 				Ui.Click(main, "P2_Change_Btn");
@@ -116,8 +119,7 @@ namespace AddLANPortTool.Tests
 		{
 			Ui.Run(() =>
 			{
-				Main main = Ui.Open();
-				Ui.Create(main, "192.0.2.10");
+				Main main = Created();
 				Ui.Click(main, "P2_Continue_Btn");
 				Assert.True(OnSettings(main));
 				Assert.All(Ui.Boxes(main), box => Assert.Equal("", box.Text));
@@ -129,8 +131,7 @@ namespace AddLANPortTool.Tests
 		{
 			Ui.Run(() =>
 			{
-				Main main = Ui.Open();
-				Ui.Create(main, "192.0.2.10");
+				Main main = Created();
 				Ui.Answer = DialogResult.No;
 				Ui.Click(main, "P2_Finish_Btn");
 				Assert.Equal(new[] { Ui.Texts.P2Success[9] }, Ui.Messages);
@@ -144,8 +145,7 @@ namespace AddLANPortTool.Tests
 				Assert.True(main.IsDisposed);
 
 				File.WriteAllText(Ui.Store, "printer\tPhoto Printer\tUSB002\tPhoto Studio Driver\n");
-				main = Ui.Open();
-				Ui.Create(main, "192.0.2.10");
+				main = Created();
 				Ui.Click(main, "P2_Finish_Btn");
 				Assert.Empty(Ui.Messages);
 				Assert.True(main.IsDisposed);

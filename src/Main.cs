@@ -396,6 +396,11 @@ namespace AddLANPortTool
                 // In silent mode the protocol is the literal "Raw". AddPrinterLANPort compares it
                 // with P1PortSettingUI[6], so the Raw settings are chosen only when that setting
                 // text is exactly "Raw"; otherwise the LPR settings are used.
+                // An IP alone names no port, so it fails with exit code 1.
+                if (CommandLine.Length < 3)
+                {
+                    Environment.Exit(1);
+                }
                 PrinterInfo.IPaddress = CommandLine[1];
                 PrinterInfo.PortName = CommandLine[2];
                 PrinterInfo.Protocol = "Raw";

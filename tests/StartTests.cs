@@ -64,13 +64,15 @@ namespace AddLANPortTool.Tests
 		}
 
 		[Fact]
-		public void SilentStartMakesARawPortAndExitsZeroThenOneWhenThePortToolFails()
+		public void SilentStartMakesARawPortAndExitsZeroThenOneWhenThePortToolFailsOrNoNameIsGiven()
 		{
 			Ui.Run(() =>
 			{
 				Assert.Equal(0, Ui.Child("AddLANPortTool.exe", "192.0.2.7 NAME x", false).ExitCode);
 				Assert.EndsWith("port\tNAME\t192.0.2.7\t0\t9100\tNone\n", File.ReadAllText(Ui.Store));
 				Assert.Equal(1, Ui.Child("AddLANPortTool.exe", "192.0.2.7 NAME x", false).ExitCode);
+				Assert.Equal(1, Ui.Child("AddLANPortTool.exe", "192.0.2.8", false).ExitCode);
+				Assert.DoesNotContain("192.0.2.8", File.ReadAllText(Ui.Store));
 			});
 		}
 	}

@@ -171,6 +171,11 @@ namespace AddLANPortTool
 			this.TopMost = true;
 			// Toggling TopMost brings the form to the front without leaving it pinned on top.
 			this.TopMost = false;
+			// A scan that failed is reported, not shown as an empty list.
+			if (e.Error != null)
+			{
+				new Main().WarningMessage(this.ErrorUI[6], this.Text, this.Culture);
+			}
 		}
 		/// <summary>
 		/// スキャンボタンのタイマイベントハンドル

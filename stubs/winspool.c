@@ -31,16 +31,14 @@ int EnumPrinters(unsigned int flags, const char *name, unsigned int level, unsig
 	static char lines[MAX_PRINTERS][1024];
 	char *field[MAX_PRINTERS][3], *kind, *save, *strings;
 	const char *store = getenv("STUB_SPOOLER");
-	FILE *f = store ? fopen(store, "r") : NULL;
+	FILE *f;
 	unsigned int count = 0, size = 0, i, j;
 	PRINTER_INFO_2 *info = (PRINTER_INFO_2 *)buf;
 
 	*returned = 0;
-	if (level != 2) {
-		if (f)
-			fclose(f);
+	if (level != 2)
 		return 0;
-	}
+	f = store ? fopen(store, "r") : NULL;
 	while (f && count < MAX_PRINTERS && fgets(lines[count], sizeof lines[count], f)) {
 		kind = strtok_r(lines[count], "\t\n", &save);
 		if (kind == NULL || strcmp(kind, "printer") != 0)

@@ -20,8 +20,8 @@ namespace AddLANPortTool
 		private void AddMessage_Load(object sender, EventArgs e)
 		{
 			// 元フォームよりストリング情報取得
-			this.TitleUI = (string[])((Main)this.Owner).TitleUI;
-			this.AddMessageUI = (string[])((Main)this.Owner).AddMessageUI;
+			this.TitleUI = ((Main)this.Owner).TitleUI;
+			this.AddMessageUI = ((Main)this.Owner).AddMessageUI;
 
 			// タイトル
 			this.Text = this.TitleUI[0];

@@ -20,8 +20,8 @@ namespace AddLANPortTool
 		private void ChangeMessage_Load(object sender, EventArgs e)
 		{
 			// 元フォームよりストリング情報取得
-			this.TitleUI = (string[])((Main)this.Owner).TitleUI;
-			this.ChangeMessageUI = (string[])((Main)this.Owner).ChangeMessageUI;
+			this.TitleUI = ((Main)this.Owner).TitleUI;
+			this.ChangeMessageUI = ((Main)this.Owner).ChangeMessageUI;
 
 			// タイトル
 			this.Text = this.TitleUI[0];

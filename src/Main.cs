@@ -292,8 +292,7 @@ namespace AddLANPortTool
 
 		private void Main_Load(object sender, EventArgs e)
 		{
-            object culture = Thread.CurrentThread.CurrentUICulture;
-            Culture = Convert.ToString(culture);
+            Culture = Convert.ToString(Thread.CurrentThread.CurrentUICulture);
 
             TitleUI = this.appSettings.Title;
             P1PortSettingUI = this.appSettings.P1PortSetting;

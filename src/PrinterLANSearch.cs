@@ -46,13 +46,13 @@ namespace AddLANPortTool
 		private void PrinterLANSearch_Load(object sender, EventArgs e)
 		{
 			// 元フォームよりID取得
-			this.hModule = (int)((Main)this.Owner).hModule;
+			this.hModule = ((Main)this.Owner).hModule;
 			// 元フォームよりストリング情報取得
-			this.TitleUI = (string[])((Main)this.Owner).TitleUI;
-			this.PrinterSearchUI = (string[])((Main)this.Owner).PrinterSearchUI;
+			this.TitleUI = ((Main)this.Owner).TitleUI;
+			this.PrinterSearchUI = ((Main)this.Owner).PrinterSearchUI;
 			this.SearchMessageUI = ((Main)this.Owner).SearchMessageUI;
-			this.ErrorUI = (string[])((Main)this.Owner).ErrorUI;
-			this.Culture = (string)((Main)this.Owner).Culture;
+			this.ErrorUI = ((Main)this.Owner).ErrorUI;
+			this.Culture = ((Main)this.Owner).Culture;
 
 			// タイトル
 			this.Text = this.TitleUI[0];
@@ -114,13 +114,11 @@ namespace AddLANPortTool
 		/// </summary>
 		private void OK_Btn_Click(object sender, EventArgs e)
 		{
-			// This Main instance is used only to show the warning text.
-			Main test = new Main();
-
-			// With no selected row, the user is warned and the dialog stays open.
+			// With no selected row, the user is warned and the dialog stays open. A new Main only
+			// shows the warning text.
 			if (this.Search_Printer_ListV.SelectedItems.Count == 0)
 			{
-				test.WarningMessage(this.ErrorUI[2], this.Text, this.Culture);
+				new Main().WarningMessage(this.ErrorUI[2], this.Text, this.Culture);
 				return;
 			}
 
@@ -140,10 +138,9 @@ namespace AddLANPortTool
 		{
 			// Runs on a worker thread, so only the result field is written here and the list view
 			// is filled after completion.
-			Main Temp = new Main();
 			// スキャン用スレッド
 			this.LANItem = null;
-			this.LANItem = Temp.PrinterLANSearch(this.hModule);
+			this.LANItem = new Main().PrinterLANSearch(this.hModule);
 		}
 		/// <summary>
 		/// DoWorkイベントハンドラでの処理が終了した時に行う処理

@@ -20,8 +20,8 @@ namespace AddLANPortTool
 		private void SearchMessage_Load(object sender, EventArgs e)
 		{
 			// 元フォームよりストリング情報取得
-			this.TitleUI = (string[])((Main)this.Owner).TitleUI;
-			this.SearchMessageUI = (string[])((Main)this.Owner).SearchMessageUI;
+			this.TitleUI = ((Main)this.Owner).TitleUI;
+			this.SearchMessageUI = ((Main)this.Owner).SearchMessageUI;
 
 			// タイトル
 			this.Text = this.TitleUI[0];

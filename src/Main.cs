@@ -42,7 +42,7 @@ namespace AddLANPortTool
 
         private const uint   PRINTER_STATUS_OFFLINE     = 0x00000080;
 
-        //制御コ?ド
+        //制御コード
         private const uint PRINTER_CONTROL_PAUSE = 1;
         private const uint PRINTER_CONTROL_RESUME = 2;
         private const uint PRINTER_CONTROL_PURGE = 3;
@@ -171,7 +171,7 @@ namespace AddLANPortTool
         [DllImport("winspool.drv",CharSet=CharSet.Auto, SetLastError = true)]
         private static extern bool EnumPrinterDrivers(string pName, string pEnvironment,
                                                       UInt32 level, IntPtr pDriverInfo,
-                                                      UInt32 cdBuf, ref UInt32 pcbNeeded, ref UInt32 pcRetruned);
+                                                      UInt32 cbBuf, ref UInt32 pcbNeeded, ref UInt32 pcReturned);
 
         public struct DRIVER_INFO_2
         {
@@ -189,7 +189,7 @@ namespace AddLANPortTool
         }
 
         [DllImport("winspool.drv", CharSet = CharSet.Auto, SetLastError = true)]
-        private static extern bool EnumPrinters(UInt32 pFlags, string pName, UInt32 level, IntPtr pPrinterEnum, UInt32 cdBuf, ref UInt32 pcbNeeded, ref UInt32 pcRetruned);
+        private static extern bool EnumPrinters(UInt32 pFlags, string pName, UInt32 level, IntPtr pPrinterEnum, UInt32 cbBuf, ref UInt32 pcbNeeded, ref UInt32 pcReturned);
 
         public struct DRIVER_INFO_3
         {
@@ -897,11 +897,11 @@ namespace AddLANPortTool
         private DRIVER_INFO_2[] getDriversInfo()
         {
             UInt32 PrinterDriverInfoSize=0;
-            UInt32 PrinterDriverInfoCountPrinterDriverInfoSize=0;
+            UInt32 PrinterDriverInfoCount=0;
 
             // Success with a zero-size buffer means there is nothing to enumerate, so an empty
             // array is returned rather than null.
-            if (EnumPrinterDrivers(null, null, 2, IntPtr.Zero, 0, ref PrinterDriverInfoSize, ref PrinterDriverInfoCountPrinterDriverInfoSize))
+            if (EnumPrinterDrivers(null, null, 2, IntPtr.Zero, 0, ref PrinterDriverInfoSize, ref PrinterDriverInfoCount))
             {
                 //プリンタが1つもインストールされていない
                 return new DRIVER_INFO_2[0];
@@ -917,20 +917,20 @@ namespace AddLANPortTool
             try
             {
                 //ドライバ一覧構造体取得情報(ドライバ名・上位レベルのアプリケーション期待値)
-                if (EnumPrinterDrivers(null, null, 2, buffer, PrinterDriverInfoSize, ref PrinterDriverInfoSize, ref PrinterDriverInfoCountPrinterDriverInfoSize))
+                if (EnumPrinterDrivers(null, null, 2, buffer, PrinterDriverInfoSize, ref PrinterDriverInfoSize, ref PrinterDriverInfoCount))
                 {
-                    DRIVER_INFO_2[] driverInfo = new DRIVER_INFO_2[(int)PrinterDriverInfoCountPrinterDriverInfoSize];
+                    DRIVER_INFO_2[] driverInfo = new DRIVER_INFO_2[(int)PrinterDriverInfoCount];
                     Int32 offset = buffer.ToInt32();
-                    Type s3Type = typeof(DRIVER_INFO_2);
-                    Int32 size3 = Marshal.SizeOf(s3Type);
+                    Type infoType = typeof(DRIVER_INFO_2);
+                    Int32 infoSize = Marshal.SizeOf(infoType);
 
                     // Entries are laid out back to back, Marshal.SizeOf(DRIVER_INFO_2) bytes
                     // apart. PtrToStructure copies each string, so the finally block can free the
                     // buffer safely.
-                    for (int i = 0; i < PrinterDriverInfoCountPrinterDriverInfoSize; i++)
+                    for (int i = 0; i < PrinterDriverInfoCount; i++)
                     {
-                        driverInfo[i] = (DRIVER_INFO_2)Marshal.PtrToStructure(new IntPtr(offset), s3Type);
-                        offset += size3;
+                        driverInfo[i] = (DRIVER_INFO_2)Marshal.PtrToStructure(new IntPtr(offset), infoType);
+                        offset += infoSize;
                     }
                     return driverInfo;
                 }
@@ -1234,7 +1234,7 @@ namespace AddLANPortTool
             IntPtr hSearch = OpenSearch();
 
             //検索のオープンに成功した場合
-            if (hSearch.ToInt32() != -1)
+            if (hSearch.ToInt32() != INVALID_HANDLE_VALUE)
             {
                 //検索ハンドラを返す
                 hSearch_LS = hSearch;
@@ -1416,15 +1416,15 @@ namespace AddLANPortTool
         {
             bool retComp = false;
 
-            PRINTER_INFO_2[] PrinterInfo = GetPrinterInfo2List();
+            PRINTER_INFO_2[] printerinfoList = GetPrinterInfo2List();
 
             //指定したプリンタ名・ポート名で比較する
-            for (int index = 0; index < PrinterInfo.Length; index++)
+            for (int index = 0; index < printerinfoList.Length; index++)
             {
                 // Does not stop at the first match. The result is true if any printer with this
                 // name uses this port.
-                if (PrinterInfo[index].pPrinterName == printerName
-                    && PrinterInfo[index].pPortName == portName)
+                if (printerinfoList[index].pPrinterName == printerName
+                    && printerinfoList[index].pPortName == portName)
                 {
                     retComp = true;
                 }

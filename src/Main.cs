@@ -613,10 +613,8 @@ namespace AddLANPortTool
                 // ChangePortFlag stays false while matching printers are still on their old port.
                 // It makes Finish ask for confirmation before closing.
                 ChangePortFlag = false;
-                DriverInfomation[] DrvArray= null;
-
                 //ドライバを検索
-                DrvArray = getDriverList();
+                DriverInfomation[] DrvArray = getDriverList();
 
                 if (DrvArray != null)
                 {
@@ -859,8 +857,6 @@ namespace AddLANPortTool
             PRINTER_INFO_2[] printerinfoList = GetPrinterInfo2List();
             ArrayList validDriverList = new ArrayList();
 
-            DriverInfomation[] retDrvInfo = new DriverInfomation[0];
-
             //Windows標準ドライバによるものならリストに加える
             for (Int32 index = 0; index < printerinfoList.Length; index++)
             {
@@ -879,7 +875,7 @@ namespace AddLANPortTool
                 }
             }
             //有効なインスタンス数を格納
-            retDrvInfo = (DriverInfomation[])validDriverList.ToArray(typeof(DriverInfomation));
+            DriverInfomation[] retDrvInfo = (DriverInfomation[])validDriverList.ToArray(typeof(DriverInfomation));
 
             // An empty result becomes null. The caller uses that to disable the change button.
             if (retDrvInfo.Length == 0)
@@ -1310,7 +1306,6 @@ namespace AddLANPortTool
 
                     for (int i = 0; i < seedDevCnt; i++)
                     {
-                        seedDevList[i] = new FTFPCPINFO();
                         seedDevList[i] = (FTFPCPINFO)Marshal.PtrToStructure(setmpPtr, typeof(FTFPCPINFO));
                         // Each entry is advanced by the marshalled size of FTFPCPINFO: three
                         // 16-character Unicode fields.

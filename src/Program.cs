@@ -33,12 +33,10 @@ namespace AddLANPortTool
 
 			string language = null;                         // 言語
 			string language_temp = null;                    // 言語
-			// Counted but not read anywhere below.
-			int languageFileCount = 0;						// 言語別ファイル有無カウント
 			bool cultureFlg = false;                        // break階層用フラグ
 
 			//.exeのパスを取得
-			var exepath = Application.StartupPath;          // カレントディレクトリを退避
+			var startupPath = Application.StartupPath;          // カレントディレクトリを退避
 
 			//カルチャーフラグ初期化
 			cultureFlg = false;
@@ -50,10 +48,8 @@ namespace AddLANPortTool
 			string toolTitle = "LANポート作成ツール";                // ツール名
 
 			//日本語
-			if(File.Exists(exepath + @"\ja\" + uiFileName))
+			if(File.Exists(startupPath + @"\ja\" + uiFileName))
 			{
-				// 言語別ファイル有無カウント
-				languageFileCount++;
 				// Japanese is used as the fallback when its file exists but the UI culture
 				// differs.
 				language_temp = "ja";
@@ -90,13 +86,10 @@ namespace AddLANPortTool
 			Setting setting = new Setting();
 			string[] stError = setting.Error;
 			string[] stTitle = setting.Title;
-			string[] stPortMonitorFile = setting.PortMonitorFile;
 			string[] stInstallFile = setting.InstallFile;
 
 			//OSバージョン取得
-			OperatingSystem os = Environment.OSVersion;
-			Version ver = os.Version;
-			string osver = ver.ToString();
+			Version ver = Environment.OSVersion.Version;
 
 			// システム詳細情報データ取得
 			// 組み込みファイル同梱か否かを確認する
@@ -106,7 +99,7 @@ namespace AddLANPortTool
 			for (int i = 0; i < stInstallFile.Length; i++)
 			{
 				//SystemDetailInformationFileのパスを取得
-				if (!File.Exists(Path.Combine(exepath, stInstallFile[i])))
+				if (!File.Exists(Path.Combine(startupPath, stInstallFile[i])))
 				{
 					installDetailInformationExists = false;
 					break;
